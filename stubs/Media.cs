@@ -36,7 +36,10 @@ namespace UnityEngine
             if (!mute) Console.WriteLine("sound: " + (clip != null ? clip.name : gameObject.name));
         }
 
-        public void PlayDelayed(float delay) => Engine.Run(Delayed(delay));
+        public void PlayDelayed(float delay)
+        {
+            if (delay <= 0) Play(); else Engine.Run(Delayed(delay));
+        }
 
         System.Collections.IEnumerator Delayed(float delay)
         {
