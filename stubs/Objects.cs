@@ -39,9 +39,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
-        public Component AddComponent(Type type)
+        Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type);
             component.gameObject = this;
