@@ -106,7 +106,7 @@ public class health : MonoBehaviour
                 go_sprite_hunger = GameObject.Find("/UI/hunger_canvas/sprite_hunger");
                 RectTransform rectTransf_sprite_hunger = go_sprite_hunger.GetComponent<RectTransform>();
                     Image sr_sprite_hunger = go_sprite_hunger.GetComponent<Image>();
-                if (pauseHP >= 0)
+                if (currentHP >= 0)
                 {
                     rectTransf_sprite_hunger.sizeDelta = new Vector2(currentHP, 15);
                     if (currentMP > 0)
