@@ -50,17 +50,9 @@ public class gameover : MonoBehaviour
         // Zero scale hides any open shop or door prompt box.
         GameObject.Find("/container_textBox").transform.localScale = new Vector3(0f, 0f, 0f);
 
-        // Find layer's SpriteRenderer
-        SpriteRenderer sr_layer1 = movement.layer1.GetComponent<SpriteRenderer>();
-        SpriteRenderer sr_layer2 = movement.layer2.GetComponent<SpriteRenderer>();
-        SpriteRenderer sr_layer3 = movement.layer3.GetComponent<SpriteRenderer>();
-        SpriteRenderer sr_tree1 = movement.tree1.GetComponent<SpriteRenderer>();
-        SpriteRenderer sr_tree2 = movement.tree2.GetComponent<SpriteRenderer>();
-        SpriteRenderer sr_tree3 = movement.tree3.GetComponent<SpriteRenderer>();
-
         // The colour is copied from a tree sprite so the fade keeps that RGB and only changes
         // alpha; it should be dark for the screen to look black.
-        Color blackscreen_alpha = sr_tree2.color;
+        Color blackscreen_alpha = movement.tree2.GetComponent<SpriteRenderer>().color;
 
         //idle player
         movement.m_Animator.SetBool("isIdle", true);
