@@ -65,8 +65,8 @@ public class movement : MonoBehaviour
                     movement.m_Animator.SetBool("isIdle", false);
                     movement.m_AnimatorCrasse.SetBool("isIdle", false);
                     transform.Translate(-Vector2.right * speed * Time.deltaTime);
-                    // Parallax: layer3 moves at half the player speed, the trees at speed/12 and
-                    // layer1 at speed/30, all in the opposite direction.
+                    // Parallax: layer3 moves with the player at half its speed, while the trees
+                    // (speed/12) and layer1 (speed/30) move the opposite way.
                     layer3.transform.Translate(-Vector2.right * speed * Time.deltaTime / 2);
                     layer1.transform.Translate(-Vector2.left * (speed / 15) * Time.deltaTime / 2);
                     tree1.transform.Translate(-Vector2.left * (speed / 6) * Time.deltaTime / 2);
