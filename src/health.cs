@@ -23,8 +23,6 @@ public class health : MonoBehaviour
 
     public static bool StatsCanDrop;
 
-    private GameObject mainCamera;
-
     public static GameObject go_sprite_hunger;
     public static GameObject go_sprite_hygiene;
     public static Image ui_healthBar;
